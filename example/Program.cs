@@ -11,7 +11,7 @@ var player = Of<player_move>().gameObject;
 Input.axes["Vertical"] = 1;
 Input.pressed.Add(KeyCode.Space);
 Frame("walk forward");
-player.transform.position += Vector3.down;
+player.transform.position += Vector3.down; // lands, as physics would
 Input.held.Add(KeyCode.LeftShift);
 Frame("sprint");
 Input.axes.Clear();
