@@ -130,7 +130,7 @@ public static class Engine
     {
         Time.time += Time.deltaTime = seconds * Time.timeScale;
         Time.realtimeSinceStartup += seconds;
-        foreach (var behaviour in scene.ToList().SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList())
+        foreach (var behaviour in scene.SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList())
         {
             if (!behaviour.gameObject.activeSelf || !scene.Contains(behaviour.gameObject)) continue;
             if (!behaviour.started) behaviour.Call("Start");
