@@ -43,7 +43,7 @@ void Build(Scene scene)
     ground.transform.localScale = new Vector3(20, 1, 200);
     var player = Add<Rigidbody>("Player", Vector3.up * 1.5f).gameObject;
     player.AddComponent<CapsuleCollider>();
-    player.AddComponent<player_move>().groundLayer = new LayerMask { value = 1 << 8 };
+    player.AddComponent<player_move>().groundLayer = new LayerMask { value = 1 << ground.gameObject.layer };
     player.AddComponent<player_health>();
     player.AddComponent<fall_detection>();
     var finish = player.AddComponent<FinishGame>();
